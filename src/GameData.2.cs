@@ -1,0 +1,244 @@
+using System;
+using UnityEngine;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+/// <summary>
+/// Scene-persistent holder of settings and progress; every setter below writes the whole save file
+/// immediately.
+/// </summary>
+public class GameData : MonoBehaviour
+{
+    public int idioma;
+    public int ultimaMuerte;
+    public int ultimosDaysAsHeadmaster;
+    public int tengoObjeto1;
+    public int tengoObjeto2;
+    public int tengoObjeto3;
+    public int tengoObjeto4;
+    public int tengoObjeto5;
+    public int tengoObjeto6;
+    public int tengoObjeto7;
+    public int tengoObjeto8;
+    public int tutorialVisto;
+    public bool soundOn;
+    public bool musicOn;
+    public string ultimoNombreHeadmaster;
+    public string[,] personajes;
+    public string[,] cartas;
+    public string[,] eventos;
+    public string[,] fracasos;
+    public string[,] highscores;
+
+    private void Awake()
+    {
+        // Survives scene loads so Tutorial and other scenes find the same instance by name.
+        DontDestroyOnLoad(gameObject);
+
+        GameDataType _gameDataType = SaveSystem.LoadGame();
+
+        // With no save file all fields keep their defaults: zeros, false switches and null arrays.
+        if (_gameDataType != null)
+        {
+            soundOn = _gameDataType.soundOn;
+            musicOn = _gameDataType.musicOn;
+            idioma = _gameDataType.idioma;
+            ultimaMuerte = _gameDataType.ultimaMuerte;
+            ultimosDaysAsHeadmaster = _gameDataType.ultimosDaysAsHeadmaster;
+            ultimoNombreHeadmaster = _gameDataType.ultimoNombreHeadmaster;
+            tengoObjeto1 = _gameDataType.tengoObjeto1;
+            tengoObjeto2 = _gameDataType.tengoObjeto2;
+            tengoObjeto3 = _gameDataType.tengoObjeto3;
+            tengoObjeto4 = _gameDataType.tengoObjeto4;
+            tengoObjeto5 = _gameDataType.tengoObjeto5;
+            tengoObjeto6 = _gameDataType.tengoObjeto6;
+            tengoObjeto7 = _gameDataType.tengoObjeto7;
+            tengoObjeto8 = _gameDataType.tengoObjeto8;
+            tutorialVisto = _gameDataType.tutorialVisto;
+            // These arrays are taken by reference from the loaded object, so later edits change
+            // that same array.
+            personajes = _gameDataType.personajes;
+            cartas = _gameDataType.cartas;
+            eventos = _gameDataType.eventos;
+            fracasos = _gameDataType.fracasos;
+            highscores = _gameDataType.highscores;
+
+            Debug.Log("Había datos guardados");
+        }
+        else{
+            Debug.Log("NO había datos guardados");
+        }
+    }
+
+    public void GuardarPartida()
+    {
+        SaveSystem.SaveGame(this);
+    }
+
+    /// <summary>
+    /// The parameters are ignored; this only saves current state.
+    /// </summary>
+    public void NivelCompletado(string nivel, float tiempo, int estrellas)
+    {
+        SaveSystem.SaveGame(this);
+    }
+
+    public void ActivarSonido()
+    {
+        soundOn = true;
+        SaveSystem.SaveGame(this);
+    }
+
+    public void DesactivarSonido()
+    {
+        soundOn = false;
+        SaveSystem.SaveGame(this);
+    }
+
+    public void ActivarMusica()
+    {
+        musicOn = true;
+        SaveSystem.SaveGame(this);
+    }
+
+    public void DesactivarMusica()
+    {
+        musicOn = false;
+        SaveSystem.SaveGame(this);
+    }
+
+    public void GuardarIdioma(int nuevoIdioma)
+    {
+        Debug.Log("El idioma recibido es: " + nuevoIdioma);
+        idioma = nuevoIdioma;
+        Debug.Log("Ahora idioma vale: " + idioma);
+        SaveSystem.SaveGame(this);
+    }
+
+    public void GuardarCartaVista(int carta)
+    {
+        // Column 27 marks a card as seen; requires cartas to be loaded and the index in range,
+        // otherwise it throws before saving.
+        cartas[carta, 27] = "1";
+        SaveSystem.SaveGame(this);
+    }
+}
+
+/// <summary>
+/// Snapshot written to disk; adding or renaming fields changes what older save files restore.
+/// </summary>
+[System.Serializable]
+public class GameDataType
+{
+    public bool soundOn;
+    public bool musicOn;
+    public int idioma;
+    public int ultimaMuerte;
+    public int ultimosDaysAsHeadmaster;
+
+    public string ultimoNombreHeadmaster;
+    
+    public int tengoObjeto1;
+    public int tengoObjeto2;
+    public int tengoObjeto3;
+    public int tengoObjeto4;
+    public int tengoObjeto5;
+    public int tengoObjeto6;
+    public int tengoObjeto7;
+    public int tengoObjeto8;
+    public int tutorialVisto;
+    public string[,] personajes;
+    public string[,] cartas;
+    public string[,] eventos;
+    public string[,] fracasos;
+    public string[,] highscores;
+
+    public GameDataType(GameData datos)
+    {
+        soundOn = datos.soundOn;
+        musicOn = datos.musicOn;
+        idioma = datos.idioma;
+        ultimaMuerte = datos.ultimaMuerte;
+        ultimosDaysAsHeadmaster = datos.ultimosDaysAsHeadmaster;
+        ultimoNombreHeadmaster = datos.ultimoNombreHeadmaster;
+        tengoObjeto1 = datos.tengoObjeto1;
+        tengoObjeto2 = datos.tengoObjeto2;
+        tengoObjeto3 = datos.tengoObjeto3;
+        tengoObjeto4 = datos.tengoObjeto4;
+        tengoObjeto5 = datos.tengoObjeto5;
+        tengoObjeto6 = datos.tengoObjeto6;
+        tengoObjeto7 = datos.tengoObjeto7;
+        tengoObjeto8 = datos.tengoObjeto8;
+        tutorialVisto = datos.tutorialVisto;
+        personajes = datos.personajes;
+        cartas = datos.cartas;
+        eventos = datos.eventos;
+        fracasos = datos.fracasos;
+        highscores = datos.highscores;
+    }
+}
+
+public static class SaveSystem
+{
+    public static void SaveGame(GameData datos)
+    {
+        BinaryFormatter formatter = new BinaryFormatter();
+        string path = Application.persistentDataPath + "/headmas.ter";
+        // FileMode.Create truncates the previous save, so a failure during Serialize can leave a
+        // partial file.
+        FileStream stream = new FileStream(path, FileMode.Create);
+
+        GameDataType gamedatatype = new GameDataType(datos);
+
+        formatter.Serialize(stream, gamedatatype);
+        // The stream is not closed if Serialize throws.
+        stream.Close();
+    }
+
+    public static GameDataType LoadGame()
+    {
+        string path = Application.persistentDataPath + "/headmas.ter";
+
+        if (File.Exists(path))
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            // Restricts deserialization to the three types below; any other type in the file
+            // aborts loading with an exception.
+            formatter.Binder = new GameDataBinder();
+            FileStream stream = new FileStream(path, FileMode.Open);
+
+            // A file holding another root type yields null here, which Awake treats as no save.
+            GameDataType _gameDataType = formatter.Deserialize(stream) as GameDataType;
+            stream.Close();
+
+            return _gameDataType;
+        }
+        else
+        {
+            Debug.Log("Save file not found in " + path);
+            return null;
+        }
+    }
+
+    private sealed class GameDataBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            // Only the type name is checked; assemblyName is ignored.
+            if (typeName == typeof(GameDataType).FullName)
+            {
+                return typeof(GameDataType);
+            }
+            if (typeName == typeof(string[,]).FullName)
+            {
+                return typeof(string[,]);
+            }
+            if (typeName == typeof(string).FullName)
+            {
+                return typeof(string);
+            }
+            throw new SerializationException("Tipo no permitido en la partida guardada: " + typeName);
+        }
+    }
+}

@@ -8,20 +8,8 @@ using System.IO;
 /// Scene-persistent holder of settings and progress; every setter below writes the whole save file
 /// immediately.
 /// </summary>
-public class GameData : MonoBehaviour
+public partial class GameData : MonoBehaviour
 {
-    public int idioma;
-    public int ultimaMuerte;
-    public int ultimosDaysAsHeadmaster;
-    public int tengoObjeto1;
-    public int tengoObjeto2;
-    public int tengoObjeto3;
-    public int tengoObjeto4;
-    public int tengoObjeto5;
-    public int tengoObjeto6;
-    public int tengoObjeto7;
-    public int tengoObjeto8;
-    public int tutorialVisto;
     public bool soundOn;
     public bool musicOn;
     public string ultimoNombreHeadmaster;
@@ -38,7 +26,8 @@ public class GameData : MonoBehaviour
 
         GameDataType _gameDataType = SaveSystem.LoadGame();
 
-        // With no save file all fields keep their defaults: zeros, false switches and null arrays.
+        // With no save file the switches keep their defaults (zeros and false), the tables come
+        // from Resources and the three records start empty ("0" marks an empty slot).
         if (_gameDataType != null)
         {
             soundOn = _gameDataType.soundOn;
@@ -68,7 +57,27 @@ public class GameData : MonoBehaviour
         }
         else{
             Debug.Log("NO había datos guardados");
+            personajes = LeerTabla("personajes", 9);
+            cartas = LeerTabla("cartas", 29);
+            fracasos = LeerTabla("fracasos", 13);
+            highscores = new string[,] { { "0", "0", "0" }, { "0", "0", "0" }, { "0", "0", "0" } };
         }
+    }
+
+    // Lee una tabla de Resources: una fila por línea y los campos separados por tabuladores.
+    private string[,] LeerTabla(string nombre, int campos)
+    {
+        string[] lineas = Resources.Load<TextAsset>(nombre).text.TrimEnd('\n').Split('\n');
+        string[,] tabla = new string[lineas.Length, campos];
+        for (int i = 0; i < lineas.Length; i++)
+        {
+            string[] valores = lineas[i].TrimEnd('\r').Split('\t');
+            for (int j = 0; j < campos; j++)
+            {
+                tabla[i, j] = valores[j];
+            }
+        }
+        return tabla;
     }
 
     public void GuardarPartida()

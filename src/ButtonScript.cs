@@ -31,5 +31,7 @@ public class ButtonScript : MonoBehaviour
 
     public void NuevaCartaRandom()
     {
+        Destroy(GameObject.Find("ControladorDeJuego").GetComponent<ControladorJuego>().cartaActual);
+        GameObject.Find("ControladorDeJuego").GetComponent<ControladorJuego>().CrearNuevaCarta();
     }
 }

@@ -59,10 +59,15 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
+            return (T)(object)GetComponent(typeof(T));
+        }
+
+        public Component GetComponent(Type tipo)
+        {
             foreach (Component componente in componentes)
-                if (componente is T encontrado)
-                    return encontrado;
-            return default;
+                if (tipo.IsInstanceOfType(componente))
+                    return componente;
+            return null;
         }
 
         public Component AddComponent(Type tipo)

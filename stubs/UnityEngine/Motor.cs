@@ -20,12 +20,14 @@ namespace UnityEngine
         public static bool terminado;
         static MonoBehaviour tocado;
         static bool dedoAntes;
+        static int fotogramas;
 
         class Rutina
         {
             public MonoBehaviour dueno;
             public IEnumerator pasos;
             public float hasta;
+            public int fotograma;
         }
 
         public static void Reiniciar()
@@ -102,11 +104,12 @@ namespace UnityEngine
                     Llamar(script, "Update");
 
             tiempo += Time.deltaTime;
+            fotogramas++;
             foreach (Rutina rutina in rutinas.ToArray())
             {
                 if (rutina.dueno.gameObject.destruido)
                     rutinas.Remove(rutina);
-                else if (tiempo >= rutina.hasta)
+                else if (tiempo >= rutina.hasta && fotogramas > rutina.fotograma)
                     Avanzar(rutina);
             }
 
@@ -146,7 +149,10 @@ namespace UnityEngine
             if (!rutina.pasos.MoveNext())
                 rutinas.Remove(rutina);
             else
+            {
                 rutina.hasta = tiempo + (rutina.pasos.Current is WaitForSeconds espera ? espera.segundos : 0);
+                rutina.fotograma = fotogramas;
+            }
         }
 
         // Clones the object, its children and components; references to the original or its

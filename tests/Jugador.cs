@@ -40,12 +40,12 @@ static class Jugador
             Programa.Ejecutar(linea);
     }
 
-    public static string Salida(params string[] lineas)
+    public static string Salida(Action accion)
     {
         TextWriter antes = Console.Out;
         StringWriter salida = new StringWriter();
         Console.SetOut(salida);
-        try { Ordenes(lineas); }
+        try { accion(); }
         finally { Console.SetOut(antes); }
         return salida.ToString();
     }
@@ -64,10 +64,28 @@ static class Jugador
 
     public static int[] Cola(ControladorJuego juego) => Campo<int[]>(juego, "proximasDiezCartas");
 
+    public static void Deslizar(bool si) => Ordenes(si ? "drag 1000" : "drag 100", "release");
+
     // Puts a card on the table as the next one of the queue, and answers it with a swipe.
     public static void Responder(ControladorJuego juego, int carta, bool si)
     {
         Cola(juego)[1] = carta;
-        Ordenes("press nuevaCarta", si ? "drag 1000" : "drag 100", "release");
+        Ordenes("press nuevaCarta");
+        Deslizar(si);
+    }
+
+    // An ordinary random card whose numbers (castillo, profesores, alumnos, dinero; yes then no)
+    // fit the condition.
+    public static int BuscarCarta(Func<int[], bool> condicion)
+    {
+        for (int i = 101; i < 388; i++)
+        {
+            int[] valores = new int[8];
+            for (int j = 0; j < 8; j++)
+                valores[j] = int.Parse(Datos.cartas[i, 4 + j]);
+            if (condicion(valores))
+                return i;
+        }
+        throw new InvalidOperationException("no card fits");
     }
 }

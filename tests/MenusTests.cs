@@ -61,10 +61,10 @@ public class MenusTests
         Assert.Equal("Música", Texto("txtMusica"));
         Assert.True(Activo("botonMusicOff") && !Activo("botonMusicOn"));
 
-        Assert.Contains("play cancion", Salida("press botonMusicOff"));
+        Assert.Contains("play cancion", Salida(() => Ordenes("press botonMusicOff")));
         Assert.True(SaveSystem.LoadGame().musicOn);
         Assert.True(Activo("botonMusicOn") && !Activo("botonMusicOff"));
-        Assert.Contains("stop cancion", Salida("press botonMusicOn"));
+        Assert.Contains("stop cancion", Salida(() => Ordenes("press botonMusicOn")));
         Assert.False(SaveSystem.LoadGame().musicOn);
         Assert.False(GameObject.Find("Musica").GetComponent<Musica>().miAudiosource.isPlaying);
 
@@ -74,7 +74,7 @@ public class MenusTests
         Ordenes("press botonSoundOn");
         Assert.False(SaveSystem.LoadGame().soundOn);
 
-        Assert.Contains("open https://", Salida("press txtMasJuegos"));
+        Assert.Contains("open https://", Salida(() => Ordenes("press txtMasJuegos")));
         Ordenes("press txtIdioma");
         Assert.Equal("Idiomas", Motor.escena);
         Ordenes("back", "press txtCreditos");

@@ -24,6 +24,7 @@ public static class Programa
         }
         Directory.CreateDirectory(Application.persistentDataPath);
         Arrancar();
+        Fotogramas(60);
         string linea;
         while (!Motor.terminado && (linea = Console.ReadLine()) != null)
             Ejecutar(linea);

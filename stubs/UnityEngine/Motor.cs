@@ -224,7 +224,7 @@ namespace UnityEngine
         }
 
         // Unity calls these methods by name, private or not.
-        public static void Llamar(MonoBehaviour script, string nombre)
+        static void Llamar(MonoBehaviour script, string nombre)
         {
             if (script != null && !script.gameObject.destruido)
                 Metodo(script, nombre)?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);

@@ -49,7 +49,6 @@ namespace UnityEngine
             Motor.objetos.Add(this);
         }
 
-        public bool activeSelf => activo;
         public bool activeInHierarchy => !destruido && activo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool valor)
@@ -97,11 +96,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
     }
 
     public class Behaviour : Component

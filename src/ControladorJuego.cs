@@ -419,10 +419,7 @@ public class ControladorJuego : MonoBehaviour
         //Iniciales
         string[] iniciales = new string[]{"Q", "W", "E", "R", "T", "Y", "U", "I", "O", "P", "A", "S", "D", "F", "G", "H", "J", "K", "L", "Z", "X", "C", "V", "B", "N", "M"};
     
-        // Random.Range with int arguments excludes the upper bound, so Range(0, 25) yields indices
-        // 0..24 of the 26 initials and Range(0, apellidos.Length - 1) never picks the last surname
-        // in the list.
-        string resultado = iniciales[Random.Range(0, 25)] + "." + iniciales[Random.Range(0, 25)] + ". " + apellidos[Random.Range(0, apellidos.Length - 1)] + string.Empty;
+        string resultado = iniciales[Random.Range(0, iniciales.Length)] + "." + iniciales[Random.Range(0, iniciales.Length)] + ". " + apellidos[Random.Range(0, apellidos.Length)] + string.Empty;
         bool encuentraTop = false;
         string top0 = GameObject.Find("ControladorDeDatos").GetComponent<GameData>().highscores[0,0];
         string top1 = GameObject.Find("ControladorDeDatos").GetComponent<GameData>().highscores[1,0];
@@ -438,7 +435,7 @@ public class ControladorJuego : MonoBehaviour
                 encuentraTop = true;
                 Debug.Log("El nombre no coincide con ningún Highscore, mola");
             }else{
-                resultado = iniciales[Random.Range(0, 25)] + "." + iniciales[Random.Range(0, 25)] + ". " + apellidos[Random.Range(0, apellidos.Length - 1)] + string.Empty;
+                resultado = iniciales[Random.Range(0, iniciales.Length)] + "." + iniciales[Random.Range(0, iniciales.Length)] + ". " + apellidos[Random.Range(0, apellidos.Length)] + string.Empty;
                 Debug.Log("El nombre coincide, no mola");
             }
         }
@@ -462,9 +459,7 @@ public class ControladorJuego : MonoBehaviour
 
         while(contador < 30)
         {
-            // The upper bound is exclusive, so indices run 0..longitud-2 and the last counted row
-            // is never drawn.
-            numeroAleatorio = Random.Range(0, longitud - 1);
+            numeroAleatorio = Random.Range(0, longitud);
 
             //Comprobaciones para ver si el personaje es apto
 
@@ -610,8 +605,6 @@ public class ControladorJuego : MonoBehaviour
             }
         }
 
-        // Same index bound as in GenerarPrimerasDiezCartas: Random.Range below excludes longitud -
-        // 1, so the last counted row is never chosen.
         int longitud = LongitudArray(cartasLocal, 29);
         int numeroAleatorio = 0;
         bool encuentraCartaCorrecta = false;
@@ -621,7 +614,7 @@ public class ControladorJuego : MonoBehaviour
         
         while(encuentraCartaCorrecta == false)
         {
-            numeroAleatorio = Random.Range(0, longitud - 1);
+            numeroAleatorio = Random.Range(0, longitud);
 
             //Ahora hago la comprobación para evitar repetir cartas recientes
             for(int i = 0; i < 30; i++)
@@ -902,12 +895,10 @@ public class ControladorJuego : MonoBehaviour
                     porcCastillo = 0;
                 }
 
-                // A percentage delta is turned into a bar offset at 1.35 units per 100%, so +20
-                // moves the bar by 0.27.
-                localizacion = ((float)suma/100) * 1.35f;
-                // The target is relative to the bar's current position, not to porcCastillo, so if
-                // the bar is still animating the new target is based on where it is mid-way.
-                localizacion += nivelCastillo.transform.position.y;
+                // The stored percentage is turned into a bar height at 1.35 units per 100% above
+                // posicionCero, so the target does not depend on where a moving bar is mid-way.
+                localizacion = ((float)porcCastillo/100) * 1.35f;
+                localizacion += posicionCero;
 
                 // 8.21 is the top of the bar (posicionCero 6.86 + 1.35, i.e. 100%).
                 if(localizacion > 8.21)
@@ -942,8 +933,8 @@ public class ControladorJuego : MonoBehaviour
                     porcProfesores = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelProfesores.transform.position.y;
+                localizacion = ((float)porcProfesores/100) * 1.35f;
+                localizacion += posicionCero;
 
                 if(localizacion > 8.21)
                 {
@@ -975,8 +966,8 @@ public class ControladorJuego : MonoBehaviour
                     porcAlumnos = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelAlumnos.transform.position.y;
+                localizacion = ((float)porcAlumnos/100) * 1.35f;
+                localizacion += posicionCero;
 
                 if(localizacion > 8.21)
                 {
@@ -1008,8 +999,8 @@ public class ControladorJuego : MonoBehaviour
                     porcDinero = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelDinero.transform.position.y;
+                localizacion = ((float)porcDinero/100) * 1.35f;
+                localizacion += posicionCero;
                 
                 if(localizacion > 8.21)
                 {
@@ -1044,8 +1035,8 @@ public class ControladorJuego : MonoBehaviour
                     porcCastillo = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelCastillo.transform.position.y;
+                localizacion = ((float)porcCastillo/100) * 1.35f;
+                localizacion += posicionCero;
                 
                 if(localizacion > 8.21)
                 {
@@ -1077,8 +1068,8 @@ public class ControladorJuego : MonoBehaviour
                     porcProfesores = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelProfesores.transform.position.y;
+                localizacion = ((float)porcProfesores/100) * 1.35f;
+                localizacion += posicionCero;
                 
                 if(localizacion > 8.21)
                 {
@@ -1110,8 +1101,8 @@ public class ControladorJuego : MonoBehaviour
                     porcAlumnos = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelAlumnos.transform.position.y;
+                localizacion = ((float)porcAlumnos/100) * 1.35f;
+                localizacion += posicionCero;
                 
                 if(localizacion > 8.21)
                 {
@@ -1143,8 +1134,8 @@ public class ControladorJuego : MonoBehaviour
                     porcDinero = 0;
                 }
 
-                localizacion = ((float)suma/100) * 1.35f;
-                localizacion += nivelDinero.transform.position.y;
+                localizacion = ((float)porcDinero/100) * 1.35f;
+                localizacion += posicionCero;
                 
                 if(localizacion > 8.21)
                 {
@@ -1547,7 +1538,7 @@ public class ControladorJuego : MonoBehaviour
         if(carta == 1) 
         {
             enviarUnaMas = false;
-            if(!respuesta) {
+            if(respuesta) {
                 proximasDiezCartas[cuenta] = 2;
             } else {
                 proximasDiezCartas[cuenta] = 4;

@@ -196,12 +196,11 @@ public static class SaveSystem
         string path = Application.persistentDataPath + "/headmas.ter";
         // FileMode.Create truncates the previous save, so a failure during Serialize can leave a
         // partial file.
-        FileStream stream = new FileStream(path, FileMode.Create);
+        using FileStream stream = new FileStream(path, FileMode.Create);
 
         GameDataType gamedatatype = new GameDataType(datos);
 
         formatter.Serialize(stream, gamedatatype);
-        // The stream is not closed if Serialize throws.
         stream.Close();
     }
 
@@ -213,12 +212,21 @@ public static class SaveSystem
         {
             BinaryFormatter formatter = new BinaryFormatter();
             // Restricts deserialization to the three types below; any other type in the file
-            // aborts loading with an exception.
+            // aborts loading with an exception, caught below.
             formatter.Binder = new GameDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
-            // A file holding another root type yields null here, which Awake treats as no save.
-            GameDataType _gameDataType = formatter.Deserialize(stream) as GameDataType;
+            // A file holding another root type yields null here, which Awake treats as no save;
+            // so does a file that cannot be read, such as one cut short by an interrupted save.
+            GameDataType _gameDataType = null;
+            try
+            {
+                _gameDataType = formatter.Deserialize(stream) as GameDataType;
+            }
+            catch (SerializationException e)
+            {
+                Debug.Log("Save file not readable in " + path + ": " + e.Message);
+            }
             stream.Close();
 
             return _gameDataType;

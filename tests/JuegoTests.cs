@@ -89,6 +89,19 @@ public class JuegoTests
         Assert.Equal(Datos.cartas[siguiente, 1], Texto("textoCarta"));
         Assert.Equal("1", SaveSystem.LoadGame().cartas[carta, 27]);
         Assert.Equal("1", SaveSystem.LoadGame().cartas[siguiente, 27]);
+
+        // A card answered while a bar still moves: the bar goes to the stored percentage.
+        int otra = BuscarCarta(v => v[0] < 0);
+        Cola(juego)[1] = carta;
+        Ordenes("press nuevaCarta");
+        Cola(juego)[1] = otra;
+        Ordenes("drag 1000");
+        Input.dedoAbajo = false;
+        Programa.Fotogramas(2);
+        juego.GestionarRespuesta(true);
+        Programa.Fotogramas(120);
+        Assert.Equal(50 + 2 * si + int.Parse(Datos.cartas[otra, 4]), Campo<int>(juego, "porcCastillo"));
+        Assert.Equal(6.86f + Campo<int>(juego, "porcCastillo") * 0.0135f, GameObject.Find("nivelCastillo").transform.position.y, 0.01f);
     }
 
     [Fact]
@@ -133,7 +146,7 @@ public class JuegoTests
 
         Responder(juego, 0, true);
         int[] cadena = { 1, 2, 3, 5, 6 };
-        bool[] respuestas = { false, true, true, true };
+        bool[] respuestas = { true, true, true, true };
         for (int i = 0; i < respuestas.Length; i++)
         {
             Assert.Equal(cadena[i], Cola(juego)[0]);
@@ -141,6 +154,8 @@ public class JuegoTests
         }
         Assert.Equal(6, Cola(juego)[0]);
         Assert.Equal("1", Datos.personajes[42, 3]);
+        Responder(juego, 1, false);
+        Assert.Equal(4, Cola(juego)[0]);
 
         Datos.personajes[37, 3] = "1";
         Responder(juego, 100, true);

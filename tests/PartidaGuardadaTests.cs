@@ -1,5 +1,5 @@
+using System;
 using System.IO;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
@@ -40,6 +40,15 @@ public class PartidaGuardadaTests
         using (FileStream fichero = File.Create(Path.Combine(carpeta, "headmas.ter")))
             new BinaryFormatter().Serialize(fichero, new System.Collections.Generic.List<int> { 1 });
 
-        Assert.Throws<SerializationException>(() => CargarDatos(carpeta));
+        TextWriter antes = Console.Error;
+        StringWriter registro = new StringWriter();
+        Console.SetError(registro);
+        try
+        {
+            // Rejected, the file counts as no save: the game starts with fresh tables.
+            Assert.Equal("0", CargarDatos(carpeta).highscores[0, 0]);
+        }
+        finally { Console.SetError(antes); }
+        Assert.Contains("Tipo no permitido", registro.ToString());
     }
 }

@@ -7,13 +7,11 @@ using TMPro;
 /// </summary>
 public class Cartas : MonoBehaviour
 {
-    float distanceToScreen;
-    float dragXpos, dragYpos;
     float mXpos;
     Vector3 rotacion;
     float porcAlfa, porcAlfaPuntos;
     bool mueveDerecha, mueveIzquierda;
-    float temp;
+    float posicionX;
     bool estaHaciendoDrag;
     bool apuntabaHaciaDerecha, apuntabaHaciaIzquierda;
     /// <summary>
@@ -176,19 +174,19 @@ public class Cartas : MonoBehaviour
         // exactly on destinoSi or destinoNo and the destroy check can match.
         if (mueveDerecha)
         {
-            temp = transform.position.x;
-            temp++;
-            if (temp > 12.0f)
-                temp = 12.0f;
-            transform.position = new Vector3(temp, -1.65f, 7.16f);
+            posicionX = transform.position.x;
+            posicionX++;
+            if (posicionX > 12.0f)
+                posicionX = 12.0f;
+            transform.position = new Vector3(posicionX, -1.65f, 7.16f);
         }
         else if (mueveIzquierda)
         {
-            temp = transform.position.x;
-            temp--;
-            if (temp < -12.0f)
-                temp = -12.0f;
-            transform.position = new Vector3(temp, -1.65f, 7.16f);
+            posicionX = transform.position.x;
+            posicionX--;
+            if (posicionX < -12.0f)
+                posicionX = -12.0f;
+            transform.position = new Vector3(posicionX, -1.65f, 7.16f);
         }
         // The tiny tolerance relies on the clamp above setting the exact end point; y and z are
         // also forced to the destination values.

@@ -198,10 +198,7 @@ public static class SaveSystem
         // partial file.
         using FileStream stream = new FileStream(path, FileMode.Create);
 
-        GameDataType gamedatatype = new GameDataType(datos);
-
-        formatter.Serialize(stream, gamedatatype);
-        stream.Close();
+        formatter.Serialize(stream, new GameDataType(datos));
     }
 
     public static GameDataType LoadGame()
@@ -227,7 +224,6 @@ public static class SaveSystem
             {
                 Debug.Log("Save file not readable in " + path + ": " + e.Message);
             }
-            stream.Close();
 
             return _gameDataType;
         }

@@ -152,7 +152,7 @@ public class ControladorJuego : MonoBehaviour
     private bool huboWalpurgis = false;
 
     //Guarda los índices que identifican las próximas treinta cartas.
-    private int[] proximasDiezCartas = new int[30]{9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999}; 
+    private int[] proximasCartas = new int[30]{9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999, 9999}; 
 
     //Variables para gestionar las barras verticales
     private int porcCastillo = 50;
@@ -307,7 +307,7 @@ public class ControladorJuego : MonoBehaviour
         }
 
         //Primero genero las primeras 30 cartas
-        GenerarPrimerasDiezCartas();
+        GenerarPrimerasCartas();
 
         //Y luego creo/muestro la primera carta
         CrearCartaInicial();
@@ -445,7 +445,7 @@ public class ControladorJuego : MonoBehaviour
     }
 
     //Genera las treinta primeras cartas de la partida
-    private void GenerarPrimerasDiezCartas()
+    private void GenerarPrimerasCartas()
     {
         // The count skips rows whose column 0 is "0990" or whose column 2 is "5", but counts them
         // from the start of the array, so it is only a valid index bound when those rows sit after
@@ -508,7 +508,7 @@ public class ControladorJuego : MonoBehaviour
                     {
                         // The queue starts filled with 9999, a value no drawn index reaches, so
                         // empty slots never match here.
-                        if(proximasDiezCartas[i] == numeroAleatorio)
+                        if(proximasCartas[i] == numeroAleatorio)
                         {
                             encuentraCartaCorrecta = false;
                         }
@@ -521,7 +521,7 @@ public class ControladorJuego : MonoBehaviour
                         // appear twice within ten consecutive cards.
                         for(int i = contador - 1; i >= 0 && i >= contador - 10; i--)
                         {
-                            if(cartasLocal[proximasDiezCartas[i], 0] == cartasLocal[numeroAleatorio, 0])
+                            if(cartasLocal[proximasCartas[i], 0] == cartasLocal[numeroAleatorio, 0])
                             {
                                 encuentraCartaCorrecta = false;
                             }
@@ -537,13 +537,13 @@ public class ControladorJuego : MonoBehaviour
                         {
                             if(encuentraClaire == false)
                             {
-                                proximasDiezCartas[contador] = numeroAleatorio;
+                                proximasCartas[contador] = numeroAleatorio;
                                 contador++;
                                 encuentraClaire = true;
                             }
                         } else
                         {
-                            proximasDiezCartas[contador] = numeroAleatorio;
+                            proximasCartas[contador] = numeroAleatorio;
                             contador++;
                         }
                     } else // De lo contrario 
@@ -584,14 +584,14 @@ public class ControladorJuego : MonoBehaviour
             languageOrder = new int[]{1, 2, 3, 0};
         }
 
-        textoCarta.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasDiezCartas[0], languageOrder[0]];
-        textoNombrePersonaje.GetComponent<TextMeshProUGUI>().text = personajesLocal[int.Parse(cartasLocal[proximasDiezCartas[0], 0]), languageOrder[3]];
+        textoCarta.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasCartas[0], languageOrder[0]];
+        textoNombrePersonaje.GetComponent<TextMeshProUGUI>().text = personajesLocal[int.Parse(cartasLocal[proximasCartas[0], 0]), languageOrder[3]];
         // The text is filled now but kept hidden; the card movement script receives these objects
         // in CrearCartaInicial and is left to show them.
         textoCarta.SetActive(false);
         textoNombrePersonaje.SetActive(false);
-        respuestaSi.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasDiezCartas[0], languageOrder[1]];
-        respuestaNo.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasDiezCartas[0], languageOrder[2]]; 
+        respuestaSi.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasCartas[0], languageOrder[1]];
+        respuestaNo.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasCartas[0], languageOrder[2]]; 
     }
 
     //Genera la última carta de la fila, cuando la carta ya se ha deslizado a la izquierda del todo
@@ -601,14 +601,14 @@ public class ControladorJuego : MonoBehaviour
         for(int i = 0; i < 30; i++){
             
             if(i < 29){
-                proximasDiezCartas[i] = proximasDiezCartas[i + 1];
+                proximasCartas[i] = proximasCartas[i + 1];
             }
         }
 
         int longitud = LongitudArray(cartasLocal, 29);
         int numeroAleatorio = 0;
         bool encuentraCartaCorrecta = false;
-        bool parecidoAOtraCarta = true;
+        bool esCartaApta = true;
         // Roll used to decide whether the Walpurgis card is inserted into the queue.
         int esteNumeroEsparcedor = 0;
         
@@ -621,9 +621,9 @@ public class ControladorJuego : MonoBehaviour
             {
                 // Rejects any card already waiting anywhere in the queue, including slot 29, which
                 // still holds the value shifted from slot 29 before the overwrite.
-                if(proximasDiezCartas[i] == numeroAleatorio)
+                if(proximasCartas[i] == numeroAleatorio)
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }
             }
 
@@ -631,62 +631,62 @@ public class ControladorJuego : MonoBehaviour
 
                 if(numeroAleatorio == 100 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[37, 3] == "0")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 } else if(numeroAleatorio == 38 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto5 == 1)
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 39 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto6 == 1)
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 41 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto7 == 1)
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 42 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto8 == 1)
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 0 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[42, 3] == "1")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 7 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[41, 3] == "1")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 9 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[39, 3] == "1")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 11 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[37, 3] == "1")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 27 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[43, 3] == "1")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }else if(numeroAleatorio == 29 && GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[62, 3] == "1")
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }
 
             //Por otro lado me fijo en si el personaje coincide con el de alguna de las diez últimas cartas de la cola
             for(int i = 28; i >= 19; i--)
             {
-                if(cartasLocal[proximasDiezCartas[i], 0] == cartasLocal[numeroAleatorio, 0])
+                if(cartasLocal[proximasCartas[i], 0] == cartasLocal[numeroAleatorio, 0])
                 {
-                    parecidoAOtraCarta = false;
+                    esCartaApta = false;
                 }
             }
        
 
             //Si las dos últimas condiciones son correctas, significa que encontró la carta adecuada
-            if(parecidoAOtraCarta == true && personajesLocal[int.Parse(cartasLocal[numeroAleatorio, 0]), 3] != "0"  && cartasLocal[numeroAleatorio, 28] == "0")
+            if(esCartaApta == true && personajesLocal[int.Parse(cartasLocal[numeroAleatorio, 0]), 3] != "0"  && cartasLocal[numeroAleatorio, 28] == "0")
             {
                 encuentraCartaCorrecta = true;
             } else // De lo contrario volvería a intentarlo
             {
                 // Resets the flag for the next draw; the loop only ends after a card passes every
                 // check, so if no card can ever pass it never ends.
-                parecidoAOtraCarta = true;
+                esCartaApta = true;
             }
         }
         //La carta semi-aleatoria se coloca en la última posición de la cola
-        proximasDiezCartas[29] = numeroAleatorio;
+        proximasCartas[29] = numeroAleatorio;
 
         //La idea ahora es decidir entre Walpurgis y cualquier otra carta, y tendré diferentes porcentajes
         //Mayor probabilidad el 30 de abril
@@ -712,7 +712,7 @@ public class ControladorJuego : MonoBehaviour
                     huboWalpurgis = true;
                     // Card 32 overwrites slot 9, the tenth card from now, and whatever was there
                     // is lost.
-                    proximasDiezCartas[9] = 32;
+                    proximasCartas[9] = 32;
                 }
             }
         }
@@ -746,20 +746,20 @@ public class ControladorJuego : MonoBehaviour
 
 
         //Ahora pone las variables con sus valores correctos, usando la primera carta de la cola (posición 0 del array)
-        cartaActual.GetComponent<Cartas>().siCastillo = int.Parse(cartasLocal[proximasDiezCartas[0], 4]);
-        cartaActual.GetComponent<Cartas>().siProfesores = int.Parse(cartasLocal[proximasDiezCartas[0], 5]);
-        cartaActual.GetComponent<Cartas>().siAlumnos = int.Parse(cartasLocal[proximasDiezCartas[0], 6]);
-        cartaActual.GetComponent<Cartas>().siDinero = int.Parse(cartasLocal[proximasDiezCartas[0], 7]);
-        cartaActual.GetComponent<Cartas>().noCastillo = int.Parse(cartasLocal[proximasDiezCartas[0], 8]);
-        cartaActual.GetComponent<Cartas>().noProfesores = int.Parse(cartasLocal[proximasDiezCartas[0], 9]);
-        cartaActual.GetComponent<Cartas>().noAlumnos = int.Parse(cartasLocal[proximasDiezCartas[0], 10]);
-        cartaActual.GetComponent<Cartas>().noDinero = int.Parse(cartasLocal[proximasDiezCartas[0], 11]);
+        cartaActual.GetComponent<Cartas>().siCastillo = int.Parse(cartasLocal[proximasCartas[0], 4]);
+        cartaActual.GetComponent<Cartas>().siProfesores = int.Parse(cartasLocal[proximasCartas[0], 5]);
+        cartaActual.GetComponent<Cartas>().siAlumnos = int.Parse(cartasLocal[proximasCartas[0], 6]);
+        cartaActual.GetComponent<Cartas>().siDinero = int.Parse(cartasLocal[proximasCartas[0], 7]);
+        cartaActual.GetComponent<Cartas>().noCastillo = int.Parse(cartasLocal[proximasCartas[0], 8]);
+        cartaActual.GetComponent<Cartas>().noProfesores = int.Parse(cartasLocal[proximasCartas[0], 9]);
+        cartaActual.GetComponent<Cartas>().noAlumnos = int.Parse(cartasLocal[proximasCartas[0], 10]);
+        cartaActual.GetComponent<Cartas>().noDinero = int.Parse(cartasLocal[proximasCartas[0], 11]);
 
         //Cambio la imagen dependiendo del personaje
-        cartaActual.GetComponent<Cartas>().imagenRecibida = ConseguirImagenCarta(int.Parse(cartasLocal[proximasDiezCartas[0], 0]));
+        cartaActual.GetComponent<Cartas>().imagenRecibida = ConseguirImagenCarta(int.Parse(cartasLocal[proximasCartas[0], 0]));
 
         // Records that the card in slot 0 has been shown, before the player answers it.
-        GameObject.Find("ControladorDeDatos").GetComponent<GameData>().GuardarCartaVista(proximasDiezCartas[0]);
+        GameObject.Find("ControladorDeDatos").GetComponent<GameData>().GuardarCartaVista(proximasCartas[0]);
 
     }
 
@@ -812,11 +812,11 @@ public class ControladorJuego : MonoBehaviour
 
 
         //Pongo el texto de la carta
-        textoCarta.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasDiezCartas[0], languageOrder[0]];
-        textoNombrePersonaje.GetComponent<TextMeshProUGUI>().text = personajesLocal[int.Parse(cartasLocal[proximasDiezCartas[0], 0]), languageOrder[3]];
+        textoCarta.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasCartas[0], languageOrder[0]];
+        textoNombrePersonaje.GetComponent<TextMeshProUGUI>().text = personajesLocal[int.Parse(cartasLocal[proximasCartas[0], 0]), languageOrder[3]];
 
-        respuestaSi.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasDiezCartas[0], languageOrder[1]];
-        respuestaNo.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasDiezCartas[0], languageOrder[2]];
+        respuestaSi.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasCartas[0], languageOrder[1]];
+        respuestaNo.GetComponent<TextMeshProUGUI>().text = cartasLocal[proximasCartas[0], languageOrder[2]];
         //Y creo la carta
         cartaActual = Instantiate(cartaPrefab, new Vector3(0.0f, -1.65f, 7.16f), Quaternion.identity);
 
@@ -841,20 +841,20 @@ public class ControladorJuego : MonoBehaviour
         cartaActual.GetComponent<Cartas>().puntoPequenoDinero = puntoPequenoDinero;
 
         //Ahora pone las variables con sus valores correctos, usando la primera posición del array ya que se desplazan a la izquierda
-        cartaActual.GetComponent<Cartas>().siCastillo = int.Parse(cartasLocal[proximasDiezCartas[0], 4]);
-        cartaActual.GetComponent<Cartas>().siProfesores = int.Parse(cartasLocal[proximasDiezCartas[0], 5]);
-        cartaActual.GetComponent<Cartas>().siAlumnos = int.Parse(cartasLocal[proximasDiezCartas[0], 6]);
-        cartaActual.GetComponent<Cartas>().siDinero = int.Parse(cartasLocal[proximasDiezCartas[0], 7]);
-        cartaActual.GetComponent<Cartas>().noCastillo = int.Parse(cartasLocal[proximasDiezCartas[0], 8]);
-        cartaActual.GetComponent<Cartas>().noProfesores = int.Parse(cartasLocal[proximasDiezCartas[0], 9]);
-        cartaActual.GetComponent<Cartas>().noAlumnos = int.Parse(cartasLocal[proximasDiezCartas[0], 10]);
-        cartaActual.GetComponent<Cartas>().noDinero = int.Parse(cartasLocal[proximasDiezCartas[0], 11]);
+        cartaActual.GetComponent<Cartas>().siCastillo = int.Parse(cartasLocal[proximasCartas[0], 4]);
+        cartaActual.GetComponent<Cartas>().siProfesores = int.Parse(cartasLocal[proximasCartas[0], 5]);
+        cartaActual.GetComponent<Cartas>().siAlumnos = int.Parse(cartasLocal[proximasCartas[0], 6]);
+        cartaActual.GetComponent<Cartas>().siDinero = int.Parse(cartasLocal[proximasCartas[0], 7]);
+        cartaActual.GetComponent<Cartas>().noCastillo = int.Parse(cartasLocal[proximasCartas[0], 8]);
+        cartaActual.GetComponent<Cartas>().noProfesores = int.Parse(cartasLocal[proximasCartas[0], 9]);
+        cartaActual.GetComponent<Cartas>().noAlumnos = int.Parse(cartasLocal[proximasCartas[0], 10]);
+        cartaActual.GetComponent<Cartas>().noDinero = int.Parse(cartasLocal[proximasCartas[0], 11]);
 
         //Cambio la imagen dependiendo del personaje
-        cartaActual.GetComponent<Cartas>().imagenRecibida = ConseguirImagenCarta(int.Parse(cartasLocal[proximasDiezCartas[0], 0]));
+        cartaActual.GetComponent<Cartas>().imagenRecibida = ConseguirImagenCarta(int.Parse(cartasLocal[proximasCartas[0], 0]));
 
         //Añado la nueva carta a la "lista" en el GameData
-        GameObject.Find("ControladorDeDatos").GetComponent<GameData>().GuardarCartaVista(proximasDiezCartas[0]);
+        GameObject.Find("ControladorDeDatos").GetComponent<GameData>().GuardarCartaVista(proximasCartas[0]);
 
         //Sonidito para la nueva carta (Si es que está en On)
         if(GameObject.Find("ControladorDeDatos").GetComponent<GameData>().soundOn == true)
@@ -871,14 +871,14 @@ public class ControladorJuego : MonoBehaviour
 
         // Read before any event handling: GestionarEventos overwrites later queue slots but never
         // slot 0.
-        int cartaActual = proximasDiezCartas[0];
+        int cartaActual = proximasCartas[0];
 
         if(respuesta == true)
         {
             //Gestiona la barra Castillo, si es diferente a 0, significa que hay que moverla
-            if(cartasLocal[proximasDiezCartas[0], 4] != "0")
+            if(cartasLocal[proximasCartas[0], 4] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 4]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 4]);
                 // A meter already at 0 is never changed by card deltas, so it stays empty until an
                 // object rescues it or the game ends.
                 if( porcCastillo > 0)
@@ -916,9 +916,9 @@ public class ControladorJuego : MonoBehaviour
                 hayQueCambiarColorCastillo = true;
             }
             //Gestiona la barra Profesores
-            if(cartasLocal[proximasDiezCartas[0], 5] != "0")
+            if(cartasLocal[proximasCartas[0], 5] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 5]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 5]);
                 if( porcProfesores > 0)
                 {
                     porcProfesores += suma;
@@ -949,9 +949,9 @@ public class ControladorJuego : MonoBehaviour
                 hayQueCambiarColorProfesores = true;
             }
             //Gestiona la barra Alumnos
-            if(cartasLocal[proximasDiezCartas[0], 6] != "0")
+            if(cartasLocal[proximasCartas[0], 6] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 6]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 6]);
                 if(porcAlumnos > 0)
                 {
                     porcAlumnos += suma;
@@ -982,9 +982,9 @@ public class ControladorJuego : MonoBehaviour
                 hayQueCambiarColorAlumnos = true;
             }
             //Gestiona la barra Dinero
-            if(cartasLocal[proximasDiezCartas[0], 7] != "0")
+            if(cartasLocal[proximasCartas[0], 7] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 7]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 7]);
                 if(porcDinero > 0)
                 {
                     porcDinero += suma;
@@ -1018,9 +1018,9 @@ public class ControladorJuego : MonoBehaviour
             
         } else {
             //Gestiona la barra Castillo, si es diferente a 0, significa que hay que moverla
-            if(cartasLocal[proximasDiezCartas[0], 8] != "0")
+            if(cartasLocal[proximasCartas[0], 8] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 8]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 8]);
                 if( porcCastillo > 0)
                 {
                     porcCastillo += suma;
@@ -1051,9 +1051,9 @@ public class ControladorJuego : MonoBehaviour
                 hayQueCambiarColorCastillo = true;
             }
             //Gestiona la barra Profesores
-            if(cartasLocal[proximasDiezCartas[0], 9] != "0")
+            if(cartasLocal[proximasCartas[0], 9] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 9]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 9]);
                 if( porcProfesores > 0)
                 {
                     porcProfesores += suma;
@@ -1084,9 +1084,9 @@ public class ControladorJuego : MonoBehaviour
                 hayQueCambiarColorProfesores = true;
             }
             //Gestiona la barra Alumnos
-            if(cartasLocal[proximasDiezCartas[0], 10] != "0")
+            if(cartasLocal[proximasCartas[0], 10] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 10]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 10]);
                 if(porcAlumnos > 0)
                 {
                     porcAlumnos += suma;
@@ -1117,9 +1117,9 @@ public class ControladorJuego : MonoBehaviour
                 hayQueCambiarColorAlumnos = true;
             }
             //Gestiona la barra Dinero
-            if(cartasLocal[proximasDiezCartas[0], 11] != "0")
+            if(cartasLocal[proximasCartas[0], 11] != "0")
             {
-                suma = int.Parse(cartasLocal[proximasDiezCartas[0], 11]);
+                suma = int.Parse(cartasLocal[proximasCartas[0], 11]);
                 if(porcDinero > 0)
                 {
                     porcDinero += suma;
@@ -1170,7 +1170,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto1 = 1;
             miniObjeto1.SetActive(true);
-            proximasDiezCartas[cuenta] = 43;
+            proximasCartas[cuenta] = 43;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1180,7 +1180,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto2 = 1;
             miniObjeto2.SetActive(true);
-            proximasDiezCartas[cuenta] = 44;
+            proximasCartas[cuenta] = 44;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1190,7 +1190,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto3 = 1;
             miniObjeto3.SetActive(true);
-            proximasDiezCartas[cuenta] = 45;
+            proximasCartas[cuenta] = 45;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1200,7 +1200,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto4 = 1;
             miniObjeto4.SetActive(true);
-            proximasDiezCartas[cuenta] = 46;
+            proximasCartas[cuenta] = 46;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1210,7 +1210,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto5 = 1;
             miniObjeto5.SetActive(true);
-            proximasDiezCartas[cuenta] = 47;
+            proximasCartas[cuenta] = 47;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1218,7 +1218,7 @@ public class ControladorJuego : MonoBehaviour
         else if(carta == 39 && respuesta == true)
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 40;
+            proximasCartas[cuenta] = 40;
             cuenta++;
             recibioEvento = true;
         }
@@ -1227,7 +1227,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto6 = 1;
             miniObjeto6.SetActive(true);
-            proximasDiezCartas[cuenta] = 48;
+            proximasCartas[cuenta] = 48;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1237,7 +1237,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto7 = 1;
             miniObjeto7.SetActive(true);
-            proximasDiezCartas[cuenta] = 49;
+            proximasCartas[cuenta] = 49;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1247,7 +1247,7 @@ public class ControladorJuego : MonoBehaviour
         {
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().tengoObjeto8 = 1;
             miniObjeto8.SetActive(true);
-            proximasDiezCartas[cuenta] = 50;
+            proximasCartas[cuenta] = 50;
             cuenta++;
             enviarUnaMas = false;
             recibioEvento = true;
@@ -1263,7 +1263,7 @@ public class ControladorJuego : MonoBehaviour
             hayQueMoverCastillo = true;
             // cuenta is 2 here when a pickup event above already used slot 1, so the rescue card
             // goes into slot 2 and is shown after that pickup card.
-            proximasDiezCartas[cuenta] = 51;
+            proximasCartas[cuenta] = 51;
             cuenta++;
             miniObjeto1.SetActive(false);
             enviarUnaMas = false;
@@ -1276,7 +1276,7 @@ public class ControladorJuego : MonoBehaviour
             porcProfesores = 30;
             objetivoNivelProfesores = new Vector3(-1.29f, 7.2650003f, 7.16f);
             hayQueMoverProfesores = true;
-            proximasDiezCartas[cuenta] = 52;
+            proximasCartas[cuenta] = 52;
             cuenta++;
             miniObjeto2.SetActive(false);
             enviarUnaMas = false;
@@ -1289,7 +1289,7 @@ public class ControladorJuego : MonoBehaviour
             porcAlumnos = 30;
             objetivoNivelAlumnos = new Vector3(1.37f, 7.2650003f, 7.16f);
             hayQueMoverAlumnos = true;
-            proximasDiezCartas[cuenta] = 53;
+            proximasCartas[cuenta] = 53;
             cuenta++;
             miniObjeto3.SetActive(false);
             enviarUnaMas = false;
@@ -1302,7 +1302,7 @@ public class ControladorJuego : MonoBehaviour
             porcDinero = 30;
             objetivoNivelDinero = new Vector3(4.03f, 7.2650003f, 7.16f);
             hayQueMoverDinero = true;
-            proximasDiezCartas[cuenta] = 54;
+            proximasCartas[cuenta] = 54;
             cuenta++;
             miniObjeto4.SetActive(false);
             enviarUnaMas = false;
@@ -1336,7 +1336,7 @@ public class ControladorJuego : MonoBehaviour
                     hayQueMoverDinero = true;
                 }
                 
-                proximasDiezCartas[cuenta] = 55;
+                proximasCartas[cuenta] = 55;
                 cuenta++;
                 miniObjeto5.SetActive(false);
                 enviarUnaMas = false;
@@ -1356,13 +1356,13 @@ public class ControladorJuego : MonoBehaviour
                     hayQueMoverCastillo = true;
                     // Integer halving rounds down, so 35 becomes 17.
                     porcProfesores = porcProfesores/2;
-                    objetivoNivelProfesores = new Vector3(-1.29f, ((float)(porcProfesores))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelProfesores = new Vector3(-1.29f, porcProfesores/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverProfesores = true;
                     porcAlumnos = porcAlumnos/2;
-                    objetivoNivelAlumnos = new Vector3(1.37f, ((float)(porcAlumnos))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelAlumnos = new Vector3(1.37f, porcAlumnos/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcDinero = porcDinero/2;
-                    objetivoNivelDinero = new Vector3(4.03f, ((float)(porcDinero))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelDinero = new Vector3(4.03f, porcDinero/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverDinero = true;
                 }else if(porcProfesores <= 0)
                 {
@@ -1370,13 +1370,13 @@ public class ControladorJuego : MonoBehaviour
                     objetivoNivelProfesores = new Vector3(-1.29f, 7.5350003f, 7.16f);
                     hayQueMoverProfesores = true;
                     porcCastillo = porcCastillo/2;
-                    objetivoNivelCastillo = new Vector3(-3.998f, ((float)(porcCastillo))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelCastillo = new Vector3(-3.998f, porcCastillo/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverCastillo = true;
                     porcAlumnos = porcAlumnos/2;
-                    objetivoNivelAlumnos = new Vector3(1.37f, ((float)(porcAlumnos))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelAlumnos = new Vector3(1.37f, porcAlumnos/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcDinero = porcDinero/2;
-                    objetivoNivelDinero = new Vector3(4.03f, ((float)(porcDinero))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelDinero = new Vector3(4.03f, porcDinero/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverDinero = true;
                 }else if(porcAlumnos <= 0)
                 {
@@ -1384,13 +1384,13 @@ public class ControladorJuego : MonoBehaviour
                     objetivoNivelAlumnos = new Vector3(1.37f, 7.5350003f, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcProfesores = porcProfesores/2;
-                    objetivoNivelProfesores = new Vector3(-1.29f, ((float)(porcProfesores))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelProfesores = new Vector3(-1.29f, porcProfesores/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverProfesores = true;
                     porcCastillo = porcCastillo/2;
-                    objetivoNivelCastillo = new Vector3(-3.998f, ((float)(porcCastillo))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelCastillo = new Vector3(-3.998f, porcCastillo/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverCastillo = true;
                     porcDinero = porcDinero/2;
-                    objetivoNivelDinero = new Vector3(4.03f, ((float)(porcDinero))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelDinero = new Vector3(4.03f, porcDinero/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverDinero = true;
                 }else if(porcDinero <= 0)
                 {
@@ -1398,17 +1398,17 @@ public class ControladorJuego : MonoBehaviour
                     objetivoNivelDinero = new Vector3(4.03f, 7.5350003f, 7.16f);
                     hayQueMoverDinero = true;
                     porcProfesores = porcProfesores/2;
-                    objetivoNivelProfesores = new Vector3(-1.29f, ((float)(porcProfesores))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelProfesores = new Vector3(-1.29f, porcProfesores/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverProfesores = true;
                     porcAlumnos = porcAlumnos/2;
-                    objetivoNivelAlumnos = new Vector3(1.37f, ((float)(porcAlumnos))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelAlumnos = new Vector3(1.37f, porcAlumnos/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcCastillo = porcCastillo/2;
-                    objetivoNivelCastillo = new Vector3(-3.998f, ((float)(porcCastillo))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelCastillo = new Vector3(-3.998f, porcCastillo/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverCastillo = true;
                 }
                 
-                proximasDiezCartas[cuenta] = 56;
+                proximasCartas[cuenta] = 56;
                 cuenta++;
                 miniObjeto6.SetActive(false);
                 enviarUnaMas = false;
@@ -1427,13 +1427,13 @@ public class ControladorJuego : MonoBehaviour
                     hayQueMoverCastillo = true;
                     // Mirrors each other meter: 80 becomes 20 and 10 becomes 90.
                     porcProfesores = 100 - porcProfesores;
-                    objetivoNivelProfesores = new Vector3(-1.29f, ((float)(porcProfesores))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelProfesores = new Vector3(-1.29f, porcProfesores/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverProfesores = true;
                     porcAlumnos = 100 - porcAlumnos;
-                    objetivoNivelAlumnos = new Vector3(1.37f, ((float)(porcAlumnos))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelAlumnos = new Vector3(1.37f, porcAlumnos/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcDinero = 100 - porcDinero;
-                    objetivoNivelDinero = new Vector3(4.03f, ((float)(porcDinero))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelDinero = new Vector3(4.03f, porcDinero/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverDinero = true;
                 }else if(porcProfesores <= 0)
                 {
@@ -1441,13 +1441,13 @@ public class ControladorJuego : MonoBehaviour
                     objetivoNivelProfesores = new Vector3(-1.29f, 7.5350003f, 7.16f);
                     hayQueMoverProfesores = true;
                     porcCastillo = 100 - porcCastillo;
-                    objetivoNivelCastillo = new Vector3(-3.998f, ((float)(porcCastillo))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelCastillo = new Vector3(-3.998f, porcCastillo/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverCastillo = true;
                     porcAlumnos = 100 - porcAlumnos;
-                    objetivoNivelAlumnos = new Vector3(1.37f, ((float)(porcAlumnos))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelAlumnos = new Vector3(1.37f, porcAlumnos/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcDinero = 100 - porcDinero;
-                    objetivoNivelDinero = new Vector3(4.03f, ((float)(porcDinero))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelDinero = new Vector3(4.03f, porcDinero/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverDinero = true;
                 }else if(porcAlumnos <= 0)
                 {
@@ -1455,13 +1455,13 @@ public class ControladorJuego : MonoBehaviour
                     objetivoNivelAlumnos = new Vector3(1.37f, 7.5350003f, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcProfesores = 100 - porcProfesores;
-                    objetivoNivelProfesores = new Vector3(-1.29f, ((float)(porcProfesores))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelProfesores = new Vector3(-1.29f, porcProfesores/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverProfesores = true;
                     porcCastillo = 100 - porcCastillo;
-                    objetivoNivelCastillo = new Vector3(-3.998f, ((float)(porcCastillo))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelCastillo = new Vector3(-3.998f, porcCastillo/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverCastillo = true;
                     porcDinero = 100 - porcDinero;
-                    objetivoNivelDinero = new Vector3(4.03f, ((float)(porcDinero))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelDinero = new Vector3(4.03f, porcDinero/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverDinero = true;
                 }else if(porcDinero <= 0)
                 {
@@ -1469,17 +1469,17 @@ public class ControladorJuego : MonoBehaviour
                     objetivoNivelDinero = new Vector3(4.03f, 7.5350003f, 7.16f);
                     hayQueMoverDinero = true;
                     porcProfesores = 100 - porcProfesores;
-                    objetivoNivelProfesores = new Vector3(-1.29f, ((float)(porcProfesores))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelProfesores = new Vector3(-1.29f, porcProfesores/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverProfesores = true;
                     porcAlumnos = 100 - porcAlumnos;
-                    objetivoNivelAlumnos = new Vector3(1.37f, ((float)(porcAlumnos))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelAlumnos = new Vector3(1.37f, porcAlumnos/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverAlumnos = true;
                     porcCastillo = 100 - porcCastillo;
-                    objetivoNivelCastillo = new Vector3(-3.998f, ((float)(porcCastillo))/100f * 1.35f + posicionCero, 7.16f);
+                    objetivoNivelCastillo = new Vector3(-3.998f, porcCastillo/100f * 1.35f + posicionCero, 7.16f);
                     hayQueMoverCastillo = true;
                 }
                 
-                proximasDiezCartas[cuenta] = 57;
+                proximasCartas[cuenta] = 57;
                 cuenta++;
                 miniObjeto7.SetActive(false);
                 enviarUnaMas = false;
@@ -1516,7 +1516,7 @@ public class ControladorJuego : MonoBehaviour
                     hayQueMoverDinero = true;
                 }
                 
-                proximasDiezCartas[cuenta] = 58;
+                proximasCartas[cuenta] = 58;
                 cuenta++;
                 miniObjeto8.SetActive(false);
                 recibioEvento = true;
@@ -1528,7 +1528,7 @@ public class ControladorJuego : MonoBehaviour
         if(carta == 0 && respuesta == true) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 1;
+            proximasCartas[cuenta] = 1;
             cuenta++;
             recibioEvento = true;
         }
@@ -1539,9 +1539,9 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             if(respuesta) {
-                proximasDiezCartas[cuenta] = 2;
+                proximasCartas[cuenta] = 2;
             } else {
-                proximasDiezCartas[cuenta] = 4;
+                proximasCartas[cuenta] = 4;
             }
             cuenta++;
             recibioEvento = true;
@@ -1550,9 +1550,9 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             if(respuesta) {
-                proximasDiezCartas[cuenta] = 3;
+                proximasCartas[cuenta] = 3;
             } else {
-                proximasDiezCartas[cuenta] = 4;
+                proximasCartas[cuenta] = 4;
             }
             cuenta++;
             recibioEvento = true;
@@ -1561,9 +1561,9 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             if(respuesta) {
-                proximasDiezCartas[cuenta] = 5;
+                proximasCartas[cuenta] = 5;
             } else {
-                proximasDiezCartas[cuenta] = 4;
+                proximasCartas[cuenta] = 4;
             }
             cuenta++;
             recibioEvento = true;
@@ -1574,7 +1574,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[42, 3] = "1";
-            proximasDiezCartas[cuenta] = 6;
+            proximasCartas[cuenta] = 6;
             cuenta++;
             recibioEvento = true;
         }
@@ -1584,7 +1584,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[41, 3] = "1";
-            proximasDiezCartas[cuenta] = 8;
+            proximasCartas[cuenta] = 8;
             cuenta++;
             recibioEvento = true;
         }
@@ -1594,7 +1594,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[39, 3] = "1";
-            proximasDiezCartas[cuenta] = 10;
+            proximasCartas[cuenta] = 10;
             cuenta++;
             recibioEvento = true;
         }
@@ -1604,7 +1604,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[37, 3] = "1";
-            proximasDiezCartas[cuenta] = 12;
+            proximasCartas[cuenta] = 12;
             cuenta++;
             recibioEvento = true;
         }
@@ -1614,7 +1614,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[15, 3] = "1";
-            proximasDiezCartas[cuenta] = 14;
+            proximasCartas[cuenta] = 14;
             cuenta++;
             recibioEvento = true;
         }
@@ -1624,7 +1624,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[40, 3] = "1";
-            proximasDiezCartas[cuenta] = 16;
+            proximasCartas[cuenta] = 16;
             cuenta++;
             recibioEvento = true;
         }
@@ -1634,7 +1634,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[32, 3] = "1";
-            proximasDiezCartas[cuenta] = 18;
+            proximasCartas[cuenta] = 18;
             cuenta++;
             recibioEvento = true;
         }
@@ -1644,7 +1644,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[27, 3] = "1";
-            proximasDiezCartas[cuenta] = 20;
+            proximasCartas[cuenta] = 20;
             cuenta++;
             recibioEvento = true;
         }
@@ -1654,7 +1654,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[29, 3] = "1";
-            proximasDiezCartas[cuenta] = 22;
+            proximasCartas[cuenta] = 22;
             cuenta++;
             recibioEvento = true;
         }
@@ -1664,7 +1664,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[34, 3] = "1";
-            proximasDiezCartas[cuenta] = 24;
+            proximasCartas[cuenta] = 24;
             cuenta++;
             recibioEvento = true;
         }
@@ -1674,7 +1674,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[35, 3] = "1";
-            proximasDiezCartas[cuenta] = 26;
+            proximasCartas[cuenta] = 26;
             cuenta++;
             recibioEvento = true;
         }
@@ -1684,7 +1684,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[43, 3] = "1";
-            proximasDiezCartas[cuenta] = 28;
+            proximasCartas[cuenta] = 28;
             cuenta++;
             recibioEvento = true;
         }
@@ -1694,7 +1694,7 @@ public class ControladorJuego : MonoBehaviour
         {
             enviarUnaMas = false;
             GameObject.Find("ControladorDeDatos").GetComponent<GameData>().personajes[62, 3] = "1";
-            proximasDiezCartas[cuenta] = 30;
+            proximasCartas[cuenta] = 30;
             cuenta++;
             recibioEvento = true;
         }
@@ -1710,7 +1710,7 @@ public class ControladorJuego : MonoBehaviour
         } else if(daysAsHeadmaster >= 28105)
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 31;
+            proximasCartas[cuenta] = 31;
             cuenta++;
             porcCastillo = 100;
             porcProfesores = 100;
@@ -1723,7 +1723,7 @@ public class ControladorJuego : MonoBehaviour
         if(carta == 32) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 33;
+            proximasCartas[cuenta] = 33;
             cuenta++;
             recibioEvento = true;
         }
@@ -1733,7 +1733,7 @@ public class ControladorJuego : MonoBehaviour
         if(carta == 100 && respuesta == true) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 91;
+            proximasCartas[cuenta] = 91;
             cuenta++;
             recibioEvento = true;
         }
@@ -1741,7 +1741,7 @@ public class ControladorJuego : MonoBehaviour
         if(carta == 91) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 92;
+            proximasCartas[cuenta] = 92;
             cuenta++;
             recibioEvento = true;
         }
@@ -1749,56 +1749,56 @@ public class ControladorJuego : MonoBehaviour
         if(carta == 92 && respuesta == true) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 93;
+            proximasCartas[cuenta] = 93;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 92 && respuesta == false) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 96;
+            proximasCartas[cuenta] = 96;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 93 && respuesta == true) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 94;
+            proximasCartas[cuenta] = 94;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 93 && respuesta == false) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 95;
+            proximasCartas[cuenta] = 95;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 94 && respuesta == true) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 97;
+            proximasCartas[cuenta] = 97;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 94 && respuesta == false) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 93;
+            proximasCartas[cuenta] = 93;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 95 && respuesta == true) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 98;
+            proximasCartas[cuenta] = 98;
             cuenta++;
             recibioEvento = true;
         }
         if(carta == 95 && respuesta == false) 
         {
             enviarUnaMas = false;
-            proximasDiezCartas[cuenta] = 99;
+            proximasCartas[cuenta] = 99;
             cuenta++;
             recibioEvento = true;
         }
@@ -1853,7 +1853,7 @@ public class ControladorJuego : MonoBehaviour
                     } else {
                         // Slot 1 becomes slot 0 after the shift in CrearNuevaCarta, so 388 is the
                         // next card shown.
-                        proximasDiezCartas[1] = 388;
+                        proximasCartas[1] = 388;
                         CrearNuevaCarta();
                     }
                 } else 

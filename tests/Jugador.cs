@@ -62,7 +62,7 @@ static class Jugador
 
     static FieldInfo Buscar(object objeto, string nombre) => objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
-    public static int[] Cola(ControladorJuego juego) => Campo<int[]>(juego, "proximasDiezCartas");
+    public static int[] Cola(ControladorJuego juego) => Campo<int[]>(juego, "proximasCartas");
 
     public static void Deslizar(bool si) => Ordenes(si ? "drag 1000" : "drag 100", "release");
 

@@ -74,8 +74,8 @@ public class ReglasTests
         ControladorJuego juego = EnJuego();
         for (int vez = 0; vez < 50; vez++)
         {
-            Poner(juego, "proximasDiezCartas", Enumerable.Repeat(9999, 30).ToArray());
-            typeof(ControladorJuego).GetMethod("GenerarPrimerasDiezCartas", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(juego, null);
+            Poner(juego, "proximasCartas", Enumerable.Repeat(9999, 30).ToArray());
+            typeof(ControladorJuego).GetMethod("GenerarPrimerasCartas", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(juego, null);
             int[] cola = Cola(juego);
             Assert.Equal(30, cola.Distinct().Count());
             Assert.All(cola, carta => Assert.True(Repartible(Datos, carta)));
